@@ -144,9 +144,7 @@ public class GameMangerScript : MonoBehaviour {
 		{
 			ToppingList1.transform.GetChild (j).GetComponent<Image> ().enabled = true;
 			ToppingList1.transform.GetChild (j).transform.GetChild(0).GetComponent<Text> ().enabled = true;
-			// The display reads ItemsQuantity[j + 16]. LiquidTopping2Need decrements from index
-			// 15, so the counts shown here are one index later than the ones spent there.
-			ToppingList1.transform.GetChild (j).transform.GetChild(0).GetComponent<Text> ().text = string.Format("{0:00}",StaticVariables.ItemsQuantity[j + 16]);
+			ToppingList1.transform.GetChild (j).transform.GetChild(0).GetComponent<Text> ().text = string.Format("{0:00}",StaticVariables.ItemsQuantity[j + 15]);
 		}
 
 		NoOfSprinklesTopping = StaticVariables.LimitSprinklesToppingsInLevels [StaticVariables.LevelSelect - 1];
@@ -155,7 +153,7 @@ public class GameMangerScript : MonoBehaviour {
 		{
 			ToppingList2.transform.GetChild (j).GetComponent<Image> ().enabled = true;
 			ToppingList2.transform.GetChild (j).transform.GetChild(0).GetComponent<Text> ().enabled = true;
-			ToppingList2.transform.GetChild (j).transform.GetChild(0).GetComponent<Text> ().text = string.Format("{0:00}",StaticVariables.ItemsQuantity[j + 22]);
+			ToppingList2.transform.GetChild (j).transform.GetChild(0).GetComponent<Text> ().text = string.Format("{0:00}",StaticVariables.ItemsQuantity[j + 21]);
 		}
 
 		NoOfFruitsTopping = StaticVariables.LimitFruitToppingsInLevels [StaticVariables.LevelSelect - 1];

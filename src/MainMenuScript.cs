@@ -211,23 +211,18 @@ public class MainMenuScript : MonoBehaviour {
             GameObject.Find("PlayButton").GetComponent<Image>().enabled = false;
 
 
-            // Adds new TweenPosition components. The logo and side buttons already have one from
-            // the intro, so the GetComponent calls below may set up the old one rather than the
-            // new one.
-            GameObject.Find("logo").AddComponent<TweenPosition>();
+            // The logo and side buttons reuse the TweenPosition they had for the intro.
             // Slides the logo from y 166 up to 550 and the side buttons out to x ±750, off screen.
             GameObject.Find("logo").GetComponent<TweenPosition>().from = new Vector2(0, 166);
             GameObject.Find("logo").GetComponent<TweenPosition>().to = new Vector2(0, 550);
             GameObject.Find("logo").GetComponent<TweenPosition>().duration = 0.5f;
             GameObject.Find("logo").GetComponent<TweenPosition>().enabled = true;
 
-            GameObject.Find("MoreAppsButton").AddComponent<TweenPosition>();
             GameObject.Find("MoreAppsButton").GetComponent<TweenPosition>().from = new Vector2(-392, -260);
             GameObject.Find("MoreAppsButton").GetComponent<TweenPosition>().to = new Vector2(-750, -260);
             GameObject.Find("MoreAppsButton").GetComponent<TweenPosition>().duration = 0.3f;
             GameObject.Find("MoreAppsButton").GetComponent<TweenPosition>().enabled = true;
             
-            GameObject.Find("RateAppButton").AddComponent<TweenPosition>();
             GameObject.Find("RateAppButton").GetComponent<TweenPosition>().from = new Vector2(392, -260);
             GameObject.Find("RateAppButton").GetComponent<TweenPosition>().to = new Vector2(750, -260);
             GameObject.Find("RateAppButton").GetComponent<TweenPosition>().duration = 0.3f;

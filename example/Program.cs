@@ -1,0 +1,131 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The host: plays the part of the Unity player. It registers the scenes, starts the game at build
+/// index 0 and runs the typed commands, one a line.
+/// </summary>
+public class Host
+{
+    public Host()
+    {
+        Engine.Reset();
+        Scenes.Register();
+        Engine.LoadScene(0);
+    }
+
+    public static void Main()
+    {
+        var host = new Host();
+        string line;
+        while (!Engine.quit && (line = Console.ReadLine()) != null)
+            host.Exec(line);
+    }
+
+    /// <summary>Runs one command; an unknown one gets a one-line message.</summary>
+    public void Exec(string line)
+    {
+        var words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0 || words[0].StartsWith("#")) return;
+        string arg = words.Length > 1 ? words[1] : null;
+        switch (words[0])
+        {
+            case "wait": Engine.Run(Number(arg)); break;
+            case "load": Engine.LoadScene(arg); Engine.Frame(); break;
+            case "key": Engine.PressKey(Enum.Parse<KeyCode>(arg)); break;
+            case "mouse": Engine.mousePosition = new Vector3(Number(arg), Number(words[2]), 0f); break;
+            case "swipe": Engine.Frame(() => EasyTouch.Swipe(Enum.Parse<EasyTouch.SwipeDirection>(arg))); break;
+            case "tap": Act(arg, go => Engine.Frame(() => EasyTouch.Tap(go))); break;
+            case "drop": Act(arg, go => Act(words[2], onto => Drop(go, onto))); break;
+            case "click": Act(arg, go => Engine.Frame(() => Click(go, words.Skip(2).ToArray()))); break;
+            case "show": Show(arg); break;
+            case "pref": Console.WriteLine(arg + " = " + PlayerPrefs.GetInt(arg)); break;
+            case "quit": Engine.quit = true; break;
+            default: Console.WriteLine("unknown command: " + words[0]); break;
+        }
+    }
+
+    static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
+
+    static void Act(string name, Action<GameObject> action)
+    {
+        var go = GameObject.Find(name ?? "");
+        if (go) Engine.Guard(() => action(go));
+        else Console.WriteLine("no active object named " + name);
+    }
+
+    /// <summary>
+    /// As a UI event wired in the scene: METHOD of the script on the object that has it, given the
+    /// named objects, numbers or words it takes; no METHOD presses the object's Button.
+    /// </summary>
+    static void Click(GameObject go, string[] args)
+    {
+        if (args.Length == 0)
+        {
+            var button = go.GetComponent<UnityEngine.UI.Button>();
+            if (button && button.enabled && button.interactable) button.onClick.Invoke();
+            return;
+        }
+        foreach (var script in go.GetComponents<MonoBehaviour>())
+        {
+            var method = script.GetType().GetMethod(args[0], System.Reflection.BindingFlags.Instance |
+                System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            if (method == null) continue;
+            var values = method.GetParameters().Select((p, i) => Argument(p.ParameterType, args[i + 1])).ToArray();
+            if (values.Contains(null)) return;
+            Engine.Guard(() => method.Invoke(script, values));
+            return;
+        }
+        Console.WriteLine(go.name + " has no script with " + args[0]);
+    }
+
+    static object Argument(Type type, string text)
+    {
+        if (type == typeof(int)) return int.Parse(text);
+        if (type == typeof(float)) return Number(text);
+        var go = GameObject.Find(text);
+        if (!go) Console.WriteLine("no active object named " + text);
+        else if (type == typeof(GameObject)) return go;
+        else if (type.IsInstanceOfType(go.transform)) return go.transform;
+        return null;
+    }
+
+    /// <summary>Each one's trigger enters the other's, as a drop in the scene would.</summary>
+    static void Drop(GameObject dragged, GameObject onto)
+    {
+        Engine.Frame(() =>
+        {
+            Trigger(dragged, onto.GetComponent<Collider2D>());
+            Trigger(onto, dragged.GetComponent<Collider2D>());
+        });
+    }
+
+    static void Trigger(GameObject go, Collider2D other)
+    {
+        if (!other) return;
+        foreach (var script in go.GetComponents<MonoBehaviour>())
+        {
+            var method = script.GetType().GetMethod("OnTriggerEnter2D", System.Reflection.BindingFlags.Instance |
+                System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            if (method != null) Engine.Guard(() => method.Invoke(script, new object[] { other }));
+        }
+    }
+
+    /// <summary>What a person would see of the object: active, position, scale and each component.</summary>
+    static void Show(string name)
+    {
+        var go = Engine.FindAny(name ?? "");
+        if (!go)
+        {
+            Console.WriteLine("no object named " + name);
+            return;
+        }
+        Console.WriteLine(go.name + ": active " + go.activeInHierarchy + ", position " + go.transform.localPosition +
+            ", scale " + go.transform.localScale + ", rotation " + go.transform.localRotation + ", tag " + go.tag);
+        foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))
+            Console.WriteLine("  " + c);
+    }
+}
