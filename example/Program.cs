@@ -86,6 +86,7 @@ public class Host
     {
         if (type == typeof(int)) return int.Parse(text);
         if (type == typeof(float)) return Number(text);
+        if (type == typeof(string)) return text;
         var go = GameObject.Find(text);
         if (!go) Console.WriteLine("no active object named " + text);
         else if (type == typeof(GameObject)) return go;
@@ -127,5 +128,7 @@ public class Host
             ", scale " + go.transform.localScale + ", rotation " + go.transform.localRotation + ", tag " + go.tag);
         foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))
             Console.WriteLine("  " + c);
+        if (go.transform.childCount > 0)
+            Console.WriteLine("  children: " + string.Join(", ", Enumerable.Range(0, go.transform.childCount).Select(i => go.transform.GetChild(i).name)));
     }
 }

@@ -151,7 +151,7 @@ public static class Scenes
         for (int i = 0; i < 6; i++)
         {
             var button = Picture(item + (first + i), list, false);
-            Label("Count", button.gameObject, false);
+            Label(button.name + "Count", button.gameObject, false);
             OnClick(button, pick);
         }
         list.SetActive(active);
@@ -198,7 +198,7 @@ public static class Scenes
         for (int i = 1; i <= 3; i++)
         {
             var cone = Picture("ConeIcon" + i, null, i == 1);
-            Label("Count", cone.gameObject, i == 1);
+            Label(cone.name + "Count", cone.gameObject, i == 1);
             OnClick(cone, game.ConeUse);
         }
         foreach (var name in new[] { "Flavour1Button", "Flavour2Button" }) OnClick(Picture(name), game.FlavourList);

@@ -76,7 +76,13 @@ namespace UnityEngine
         public AudioClip clip;
         public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = true;
+        /// <summary>Writes what a person would hear.</summary>
+        public void Play()
+        {
+            isPlaying = true;
+            Debug.Log("Sound: " + (clip ? clip.name : "none"));
+        }
+
         public void Pause() => isPlaying = false;
 
         public override string ToString() => "AudioSource " + (clip ? clip.name + " " : "") + (isPlaying ? "playing" : "paused");
