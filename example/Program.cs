@@ -15,6 +15,7 @@ public class Host
         Engine.Reset();
         Scenes.Register();
         Engine.LoadScene(0);
+        Engine.Frame();
     }
 
     public static void Main()

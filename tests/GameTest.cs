@@ -59,7 +59,7 @@ public abstract class GameTest : IDisposable
     /// <summary>Waits for a customer to sit down and gives its seat.</summary>
     protected int Seated()
     {
-        for (int i = 0; i < 500 && StaticVariables.customerIn == 0; i++) Run("wait 0.02");
+        for (int i = 0; i < 500 && StaticVariables.CustomerRecipes.All(r => r == string.Empty); i++) Run("wait 0.02");
         return Array.FindIndex(StaticVariables.CustomerRecipes, r => r != string.Empty);
     }
 

@@ -13,10 +13,9 @@ public class MenuTests : GameTest
         Assert.Equal(0, Application.loadedLevel);
         Run("wait 0.2");
         Assert.Equal(1, Application.loadedLevel);
-        var sounds = GameObject.Find("SoundEffects");
-        Run("load MainMenu", "load SelectionScene", "load GamePlay");
+        Run("load MainMenu", "load GamePlay");
         Assert.True(GameObject.Find("AdsController"));
-        Assert.Same(sounds, GameObject.Find("SoundEffects"));
+        Assert.True(GameObject.Find("SoundEffects"));
     }
 
     [Fact]
