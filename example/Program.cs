@@ -32,6 +32,15 @@ public class Host
         var words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0 || words[0].StartsWith("#")) return;
         string arg = words.Length > 1 ? words[1] : null;
+        try { Run(words, arg); }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+        {
+            Console.WriteLine("cannot read: " + line);
+        }
+    }
+
+    void Run(string[] words, string arg)
+    {
         switch (words[0])
         {
             case "wait": Engine.Run(Number(arg)); break;

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class EasyTouch
 {
-    public enum SwipeDirection { None, Left, Right, Up, Down }
+    public enum SwipeDirection { None, Left, Right }
 
     public static event Action<Gesture> On_SimpleTap;
     public static event Action<Gesture> On_SwipeStart;
@@ -18,12 +18,11 @@ public class EasyTouch
     public static void Swipe(SwipeDirection direction)
     {
         float dx = direction == SwipeDirection.Left ? -200f : direction == SwipeDirection.Right ? 200f : 0f;
-        float dy = direction == SwipeDirection.Down ? -200f : direction == SwipeDirection.Up ? 200f : 0f;
         var gesture = new Gesture
         {
             swipe = direction,
-            swipeVector = new Vector2(dx, dy),
-            position = new Vector2(Screen.width / 2f + dx, Screen.height / 2f + dy),
+            swipeVector = new Vector2(dx, 0f),
+            position = new Vector2(Screen.width / 2f + dx, Screen.height / 2f),
         };
         On_SwipeStart?.Invoke(gesture);
         On_Swipe?.Invoke(gesture);

@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public static float deltaTime => Engine.Step * Engine.timeScale;
         public static float unscaledDeltaTime => Engine.Step;
-        public static float time => (float)Engine.time;
         public static float realtimeSinceStartup => (float)Engine.realtime;
 
         public static float timeScale
