@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -81,8 +82,7 @@ public class Host
         }
         foreach (var script in go.GetComponents<MonoBehaviour>())
         {
-            var method = script.GetType().GetMethod(args[0], System.Reflection.BindingFlags.Instance |
-                System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            var method = Method(script, args[0]);
             if (method == null) continue;
             var values = method.GetParameters().Select((p, i) => Argument(p.ParameterType, args[i + 1])).ToArray();
             if (values.Contains(null)) return;
@@ -91,6 +91,10 @@ public class Host
         }
         Console.WriteLine(go.name + " has no script with " + args[0]);
     }
+
+    /// <summary>The script's method by name, public or not, as the scene's events reach it.</summary>
+    static MethodInfo Method(MonoBehaviour script, string name) =>
+        script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
     static object Argument(Type type, string text)
     {
@@ -119,8 +123,7 @@ public class Host
         if (!other) return;
         foreach (var script in go.GetComponents<MonoBehaviour>())
         {
-            var method = script.GetType().GetMethod("OnTriggerEnter2D", System.Reflection.BindingFlags.Instance |
-                System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            var method = Method(script, "OnTriggerEnter2D");
             if (method != null) Engine.Guard(() => method.Invoke(script, new object[] { other }));
         }
     }
