@@ -53,7 +53,7 @@ public class GameMangerScript : MonoBehaviour {
 
 	public Exit exit;
 
-	private static string[] Item = { "", "", "", "", "", "","","" };
+	private string[] Item = { "", "", "", "", "", "","","" };
 
 	/// <summary>
 	/// Sets up the level UI from StaticVariables tables indexed by LevelSelect-1, so LevelSelect
@@ -1738,7 +1738,7 @@ public class GameMangerScript : MonoBehaviour {
 
 	/// <summary>
 	/// Starts play. The spawn cooldown is set from now, so the first customer arrives a few seconds
-	/// after OK is pressed. On level 1, the first time through, the tutorial starts at step 1.
+	/// after OK is pressed. On level 1, until the tutorial is done, it starts (again) at step 1.
 	/// </summary>
 	public void TaskOKButton()
 	{
@@ -1747,7 +1747,7 @@ public class GameMangerScript : MonoBehaviour {
 		StaticVariables.PauseCharacterAnimAndTime = false;
 		StaticVariables.lastCustomerTimeIn = runningTime;
 		TaskPopup.SetActive(false) ;
-		if(StaticVariables.LevelSelect == 1 && PlayerPrefs.GetInt("isFirstTimeCount") == 0)
+		if(StaticVariables.LevelSelect == 1 && PlayerPrefs.GetInt("isFirstTimeCount") < 4)
 		{	
 			print ("FirstCount"+PlayerPrefs.GetInt("isFirstTimeCount"));
 			PlayerPrefs.SetInt ("isFirstTimeCount", 1);

@@ -80,8 +80,19 @@ public class GameplayTests : GameTest
         Assert.True(Img("ArrowHint").enabled);
         Assert.Equal(1, PlayerPrefs.GetInt("isFirstTimeCount"));
 
-        Run("load GamePlay", "click SkipButton", "click OKButton");
+        Run("click IceMakingButton", "load GamePlay", "click SkipButton", "click OKButton");
         Assert.False(Img("ArrowHint").enabled);
+    }
+
+    [Fact]
+    public void LeavingTheTutorialMidwayStartsItAgainWhenLevelOneOpens()
+    {
+        Run("load GamePlay", "click SkipButton", "click OKButton", "click ConeIcon1");
+        Run("click HomeButtonN", "wait 0.6", "click RateNoButton", "load GamePlay", "click SkipButton", "click OKButton");
+        Assert.True(Img("ArrowHint").enabled);
+        Run("click ConeIcon1");
+        Assert.True(Img("TraySlot1").enabled);
+        Assert.Equal(2, PlayerPrefs.GetInt("isFirstTimeCount"));
     }
 
     [Fact]
@@ -377,6 +388,18 @@ public class GameplayTests : GameTest
         Run("click OKButton", "wait 0.6", "click NextButton", "wait 0.02");
         Assert.Equal(3, StaticVariables.LevelSelect);
         Assert.Equal("Level 03", Txt("TaskLevel"));
+    }
+
+    [Fact]
+    public void ReplayStartsTheLevelWithAnEmptyTray()
+    {
+        StaticVariables.timeArray[0] = 1;
+        Play(1);
+        Pick("C1", "C1", "I1");
+        Run("wait 1.2");
+        StaticVariables.timeArray[0] = 60;
+        Run("click FailReplayButton", "wait 0.02", "click SkipButton", "click OKButton");
+        Assert.NotNull(ServeAndWaitForCoin());
     }
 
     [Fact]
