@@ -70,12 +70,18 @@ public class Host
 
     /// <summary>
     /// As a UI event wired in the scene: METHOD of the script on the object that has it, given the
-    /// named objects, numbers or words it takes; no METHOD presses the object's Button.
+    /// named objects, numbers or words it takes; no METHOD presses the object's Button, if a person
+    /// could press it.
     /// </summary>
     static void Click(GameObject go, string[] args)
     {
         if (args.Length == 0)
         {
+            if (!Pressable(go))
+            {
+                Console.WriteLine(go.name + " cannot be pressed");
+                return;
+            }
             var button = go.GetComponent<UnityEngine.UI.Button>();
             if (button && button.enabled && button.interactable) button.onClick.Invoke();
             return;
@@ -90,6 +96,14 @@ public class Host
             return;
         }
         Console.WriteLine(go.name + " has no script with " + args[0]);
+    }
+
+    /// <summary>Its Image, if it has one, shown and, under a main camera, its position on the screen.</summary>
+    static bool Pressable(GameObject go)
+    {
+        var image = go.GetComponent<UnityEngine.UI.Image>();
+        var point = Camera.main ? Camera.main.WorldToScreenPoint(go.transform.position) : Vector3.zero;
+        return (!image || image.enabled) && point.x >= 0 && point.x <= Screen.width && point.y >= 0 && point.y <= Screen.height;
     }
 
     /// <summary>The script's method by name, public or not, as the scene's events reach it.</summary>
@@ -128,10 +142,16 @@ public class Host
         }
     }
 
-    /// <summary>What a person would see of the object: active, position, scale and each component.</summary>
+    /// <summary>
+    /// What a person would see of the object, NAME or PARENT/CHILD down the named object's children:
+    /// active, position, scale and each component.
+    /// </summary>
     static void Show(string name)
     {
-        var go = Engine.FindAny(name ?? "");
+        var path = (name ?? "").Split('/');
+        var go = Engine.FindAny(path[0]);
+        foreach (var child in path.Skip(1))
+            go = go ? Enumerable.Range(0, go.transform.childCount).Select(i => go.transform.GetChild(i).gameObject).FirstOrDefault(c => c.name == child) : null;
         if (!go)
         {
             Console.WriteLine("no object named " + name);

@@ -234,7 +234,9 @@ public static class Scenes
         OnClick(Picture("HomeButtonN", null, true, 495, 6), game.HomeButtonClick);
         OnClick(Picture("MusicButton", null, true, 495, 6), game.musicButton);
         OnClick(Picture("SoundButton", null, true, 495, 6), game.SoundButton);
-        OnClick(Picture("PauseButton"), game.pauseButtonClick);
+        var pauseButton = Picture("PauseButton");
+        OnClick(pauseButton, game.pauseButtonClick);
+        pauseButton.GetComponent<Button>().onClick.AddListener(pause.PauseClicked);
         OnClick(Picture("PlayButton", null, false), game.PlayButtonClick);
 
         var points = new[] { StaticVariables.point1, StaticVariables.point2, StaticVariables.point3 };
@@ -271,7 +273,7 @@ public static class Scenes
         var candies = Make("Candies", null, -500, 250);
         for (int i = 1; i <= 3; i++)
         {
-            var candy = Picture("Candy" + i, candies, true, 60 * (i - 1), i - 1);
+            var candy = Picture("Candy" + i, candies, true, 60 * (i - 1), i == 1 ? 0 : i);
             candy.gameObject.AddComponent<Collider2D>();
             candy.gameObject.AddComponent<CollisionScript>();
         }

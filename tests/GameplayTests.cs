@@ -408,7 +408,9 @@ public class GameplayTests : GameTest
         Play(2);
         int seat = Seated();
         var patience = Obj("Maincharacter" + (seat + 1)).transform.GetChild(3).GetComponent<Image>();
-        Run("wait 1.5", "click PauseButton");
+        Run("wait 1.5", "click PauseButton", "wait 0.3");
+        Assert.Contains("ConsoliAds interstitial 3", Printed);
+        Run("click ResumeButton", "wait 0.6");
         int seated = StaticVariables.customerIn;
         float fill = patience.fillAmount, bar = Img("loadingbar").fillAmount;
         Assert.True(Img("PlayButton").enabled && !Img("PauseButton").enabled);

@@ -148,7 +148,7 @@ public class MenuTests : GameTest
     public void PausePopupFreezesTimeResumesAndGoesHome()
     {
         Play(2);
-        Run("click Pause PauseClicked");
+        Run("click PauseButton");
         Assert.Contains("ConsoliAds interstitial 3", Printed);
         Assert.True(Obj("PausePopupParent").activeSelf);
         Assert.Equal(1f, Time.timeScale);
