@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -151,7 +152,7 @@ public class Host
         var path = (name ?? "").Split('/');
         var go = Engine.FindAny(path[0]);
         foreach (var child in path.Skip(1))
-            go = go ? Enumerable.Range(0, go.transform.childCount).Select(i => go.transform.GetChild(i).gameObject).FirstOrDefault(c => c.name == child) : null;
+            go = go ? Children(go).FirstOrDefault(c => c.name == child) : null;
         if (!go)
         {
             Console.WriteLine("no object named " + name);
@@ -162,6 +163,9 @@ public class Host
         foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))
             Console.WriteLine("  " + c);
         if (go.transform.childCount > 0)
-            Console.WriteLine("  children: " + string.Join(", ", Enumerable.Range(0, go.transform.childCount).Select(i => go.transform.GetChild(i).name)));
+            Console.WriteLine("  children: " + string.Join(", ", Children(go).Select(c => c.name)));
     }
+
+    static IEnumerable<GameObject> Children(GameObject go) =>
+        Enumerable.Range(0, go.transform.childCount).Select(i => go.transform.GetChild(i).gameObject);
 }

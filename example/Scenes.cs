@@ -84,16 +84,23 @@ public static class Scenes
     {
         var exit = Make("Exit").AddComponent<Exit>();
         exit.isMainMenu = isMainMenu;
-        exit.exitPopupParent = Make("ExitPopupParent", exit.gameObject);
-        exit.transBG = Picture("ExitTransBG", exit.exitPopupParent).gameObject;
-        exit.popup = Picture("ExitPopup", exit.exitPopupParent).gameObject;
-        exit.popup.transform.localScale = Vector3.zero;
+        exit.exitPopupParent = PopupParent(exit, "Exit", out exit.transBG, out exit.popup);
         OnClick(Picture("YesButton", exit.popup), exit.YesClick);
         OnClick(Picture("NoButton", exit.popup), exit.NoClick);
-        exit.exitPopupParent.SetActive(false);
         exit.exitButtonGO = Picture("ExitButton").gameObject;
         OnClick(exit.exitButtonGO.transform, exit.ExitClicked);
         return exit;
+    }
+
+    /// <summary>NAMEPopupParent under the owner, hidden, with its backdrop and its popup at scale 0.</summary>
+    static GameObject PopupParent(Component owner, string name, out GameObject transBG, out GameObject popup)
+    {
+        var parent = Make(name + "PopupParent", owner.gameObject);
+        transBG = Picture(name + "TransBG", parent).gameObject;
+        popup = Picture(name + "Popup", parent).gameObject;
+        popup.transform.localScale = Vector3.zero;
+        parent.SetActive(false);
+        return parent;
     }
 
     static void MainMenu()
@@ -173,13 +180,9 @@ public static class Scenes
         game.exit = ExitPopup(false);
         var pause = Make("Pause").AddComponent<Pause>();
         pause.selectionSceneIndex = 3;
-        pause.pausePopupParent = Make("PausePopupParent", pause.gameObject);
-        pause.transBG = Picture("PauseTransBG", pause.pausePopupParent).gameObject;
-        pause.popup = Picture("PausePopup", pause.pausePopupParent).gameObject;
-        pause.popup.transform.localScale = Vector3.zero;
+        pause.pausePopupParent = PopupParent(pause, "Pause", out pause.transBG, out pause.popup);
         OnClick(Picture("ResumeButton", pause.popup), pause.ResumeClick);
         OnClick(Picture("PauseHomeButton", pause.popup), pause.Home);
-        pause.pausePopupParent.SetActive(false);
 
         foreach (var name in new[] { "AccCoins", "levelCoins", "TotallevelTarget", "RedText", "GreenText" }) Label(name);
         Picture("loadingbar");
