@@ -21,9 +21,9 @@ public class CollisionScript : MonoBehaviour {
         {
             if (this.gameObject.name =="Candy1")
             {
-                // fillAmount is kept in 0 to 1 by Unity, so this test is always true: the meter is
-                // set to half and turned green on every candy.
-                if (collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount <= 80)
+                // A meter at half or less (red under 0.3) is raised to half and turned green; a
+                // fuller one is filled.
+                if (collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount <= 0.5f)
                 {
                     collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount = 0.5f;
                     collisionObject.transform.GetChild(3).GetComponent<Image>().color = Color.green;
@@ -45,7 +45,7 @@ public class CollisionScript : MonoBehaviour {
         {
             if (this.gameObject.name == "Candy2")
             {
-                if (collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount <= 80)
+                if (collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount <= 0.5f)
                 {
                     collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount = 0.5f;
                     collisionObject.transform.GetChild(3).GetComponent<Image>().color = Color.green;
@@ -63,7 +63,7 @@ public class CollisionScript : MonoBehaviour {
         {
             if (this.gameObject.name == "Candy3")
             {
-                if (collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount <= 80)
+                if (collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount <= 0.5f)
                 {
                     collisionObject.transform.GetChild(3).GetComponent<Image>().fillAmount = 0.5f;
                     collisionObject.transform.GetChild(3).GetComponent<Image>().color = Color.green;

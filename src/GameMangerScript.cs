@@ -28,6 +28,7 @@ public class GameMangerScript : MonoBehaviour {
 	public GameObject ToppingList3;
 
 	private int CoinsEarned;
+	private int CoinsServed;
 	private int NoOfFlavours;
 	private int NoOfLiquidTopping;
 	private int NoOfSprinklesTopping;
@@ -567,9 +568,11 @@ public class GameMangerScript : MonoBehaviour {
 		{
 				print ("Level Complete");
 				MSState.audioClipSound (4, 0);
-				// The unlocked level count goes up each time a level is completed, even on a
-				// replay of an earlier level.
-				PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("Level") + 1);
+				// The count of cleared levels goes up only when a level is cleared for the first
+				// time, not on a replay of an earlier level.
+				if (StaticVariables.LevelSelect > PlayerPrefs.GetInt ("Level")) {
+					PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("Level") + 1);
+				}
 				GameObject.Find ("LevelCompletePopup").transform.GetChild (0).GetComponent<Text> ().text = string.Format ("{0:00}", StaticVariables.LevelTarget [StaticVariables.LevelSelect - 1]);
 				GameObject.Find ("LevelCompletePopup").transform.GetChild (1).GetComponent<Text> ().text = string.Format ("{0:00}", CoinsEarnedInLevel);
 				GameObject.Find ("LevelCompletePopup").transform.GetChild (2).GetComponent<Text> ().text = string.Format ("{0:00}", PlayerPrefs.GetInt ("TotalCoins"));
@@ -1456,6 +1459,7 @@ public class GameMangerScript : MonoBehaviour {
 					// cannot serve the same customer twice. The seat and point flags are released
 					// only later, in CharacterPostionSet and CoinsClickFunction.
 					StaticVariables.NoOfItemInTray = 0;
+					CoinsServed = CoinsEarned;
 					StaticVariables.RecipesNo [i] = 0;
 					StaticVariables.CustomerRecipes [i] = string.Empty;
 
@@ -1635,6 +1639,7 @@ public class GameMangerScript : MonoBehaviour {
 		GameObject.Find("AccCoins").GetComponent<Text>().text = string.Format("{0:00}",PlayerPrefs.GetInt("TotalCoins"));
 		GameObject.Find("levelCoins").GetComponent<Text>().text = string.Format("{0:00}",CoinsEarnedInLevel) ;
 		CoinsEarned = 0;
+		CoinsServed = 0;
 	}
 
 	/// <summary>
@@ -1674,11 +1679,13 @@ public class GameMangerScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Empties the tray without serving. Stock and CoinsEarned are left as they are.
+	/// Empties the tray without serving. Stock is left as it is; CoinsEarned goes back to what the
+	/// served trays earned, so the discarded items pay nothing.
 	/// </summary>
 	public void RecycleButton(RectTransform image)
 	{
 		MSState.audioClipSound (6,0);
+		CoinsEarned = CoinsServed;
 		StaticVariables.NoOfItemInTray = 0;
 		for (int i = 0; i < GameObject.Find ("TrayItem").transform.childCount; i++) {
 			GameObject.Find ("TrayItem").transform.GetChild (i).GetComponent<Image> ().enabled = false;

@@ -253,11 +253,11 @@ public class GameplayTests : GameTest
     {
         StaticVariables.LevelTarget[1] = 10;
         StaticVariables.timeArray[1] = 12;
-        PlayerPrefs.SetInt("Level", 2);
+        PlayerPrefs.SetInt("Level", 1);
         Play(2);
         ServeAndWaitForCoin();
         Run("click CoinsPref(Clone)", "wait 1.1");
-        Assert.Equal(3, PlayerPrefs.GetInt("Level"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Level"));
         Assert.True(StaticVariables.PauseCharacterAnimAndTime);
         Assert.Equal(Txt("levelCoins"), Txt("CompleteCoins"));
         Assert.Equal("10", Txt("CompleteTarget"));
@@ -268,6 +268,13 @@ public class GameplayTests : GameTest
         Run("wait 10");
         Assert.Equal(new Vector3(1095, 0, 0), Pos("LevelFailPopup"));
         Assert.DoesNotContain("interstitial 5", Printed);
+
+        Run("click HomeButtonN", "click RateNoButton");
+        Play(2);
+        ServeAndWaitForCoin();
+        Run("click CoinsPref(Clone)", "wait 1.1");
+        Assert.True(StaticVariables.PauseCharacterAnimAndTime);
+        Assert.Equal(2, PlayerPrefs.GetInt("Level"));
     }
 
     [Fact]
@@ -301,6 +308,12 @@ public class GameplayTests : GameTest
         Pick("I2");
         Assert.Equal("icecream_2", Img("TraySlot1").sprite.name);
         Assert.False(Img("TraySlot2").enabled);
+
+        Run("click RecycleButton");
+        ServeAndWaitForCoin();
+        Pick("C1", "I2");
+        Run("click RecycleButton", "click CoinsPref(Clone)", "wait 1.1");
+        Assert.Equal("10", Txt("levelCoins"));
     }
 
     [Fact]
@@ -435,15 +448,17 @@ public class GameplayTests : GameTest
 
         int seat = Seated();
         var patience = Obj("Maincharacter" + (seat + 1)).transform.GetChild(3).GetComponent<Image>();
-        Run("drop Candy1 Maincharacter" + (seat + 1));
-        Assert.Equal(0.5f, patience.fillAmount);
+        Run("wait 4", "drop Candy1 Maincharacter" + (seat + 1));
+        Assert.InRange(patience.fillAmount, 0.99f, 1f);
         Assert.False(GameObject.Find("Candy1"));
+        Run("wait 15");
+        Assert.Equal(Color.red, patience.color);
+        Run("drop Candy2 Maincharacter" + (seat + 1));
+        Assert.Equal(0.5f, patience.fillAmount, 2);
+        Assert.Equal(Color.green, patience.color);
 
-        Run("drop Candy2 Character1");
-        Assert.True(Img("heart4").enabled && !Img("heart3").enabled);
-        Assert.False(GameObject.Find("Candy2"));
         Run("drop Candy3 Character1");
-        Assert.True(Img("heart3").enabled);
+        Assert.True(Img("heart4").enabled && !Img("heart3").enabled);
         Assert.False(GameObject.Find("Candy3"));
     }
 
