@@ -36,6 +36,8 @@ public class Swipe : MonoBehaviour
         EasyTouch.On_SwipeStart += On_SwipeStart;
         EasyTouch.On_Swipe += On_Swipe;
         EasyTouch.On_SwipeEnd += On_SwipeEnd;
+        // A slide cut off by disabling gets its wait again, or canMove would stay false.
+        if (!canMove) StartCoroutine("ChangePos");
     }
 	
 	void OnDisable()

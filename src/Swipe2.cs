@@ -34,6 +34,8 @@ public class Swipe2 : MonoBehaviour
         EasyTouch.On_SwipeStart += On_SwipeStart;
         EasyTouch.On_Swipe += On_Swipe;
         EasyTouch.On_SwipeEnd += On_SwipeEnd;
+        // A slide cut off by disabling gets its wait again, or canMove would stay false.
+        if (!canMove) StartCoroutine("ChangePos");
     }
 
     void OnDisable()
@@ -116,7 +118,7 @@ public class Swipe2 : MonoBehaviour
                 {
                     print("CurrInd : " + currentIndex);
                     canMove = false;
-                    // Only panel 1 builds a tween; each step moves the panel 450 units.
+                    // Each step moves the panel 450 units; store steps move it 490.
                     if (StaticVariables.swipePanelInt == 1)
                     {
                         buttonPanel.AddComponent<TweenPosition>();
@@ -134,13 +136,11 @@ public class Swipe2 : MonoBehaviour
             }
             else if (StaticVariables.swipePanelInt == 2)
             {
-                // In panel 2 the index moves up to 2, but the inner check needs swipePanelInt 1,
-                // so no tween is added here.
                 if (currentIndexStore < 2)
                 {
                     print("CurrIndStore : " + currentIndexStore);
                     canMove = false;
-                    if (StaticVariables.swipePanelInt == 1)
+                    if (StaticVariables.swipePanelInt == 2)
                     {
                         buttonPanel.AddComponent<TweenPosition>();
                         buttonPanel.GetComponent<TweenPosition>().duration = 0.3f;
@@ -193,7 +193,7 @@ public class Swipe2 : MonoBehaviour
                 {
                     print("currentIndexStore : " + currentIndexStore);
                     canMove = false;
-                    if (StaticVariables.swipePanelInt == 1)
+                    if (StaticVariables.swipePanelInt == 2)
                     {
                         buttonPanel.AddComponent<TweenPosition>();
                         buttonPanel.GetComponent<TweenPosition>().duration = 0.3f;
@@ -212,8 +212,7 @@ public class Swipe2 : MonoBehaviour
     }
 
     /// <summary>
-    /// After the 0.3 s slide, removes the tween for panel 1 and allows swiping again in both
-    /// panels.
+    /// After the 0.3 s slide, removes the slide's tween and allows swiping again in both panels.
     /// </summary>
     IEnumerator ChangePos()
     {
@@ -224,6 +223,7 @@ public class Swipe2 : MonoBehaviour
         }
         else if (StaticVariables.swipePanelInt == 2)
         {
+            Destroy(buttonPanel.GetComponent<TweenPosition>());
         }
         canMove = true;
     }

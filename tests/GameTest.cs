@@ -48,6 +48,13 @@ public abstract class GameTest : IDisposable
     protected static string Txt(string name) => Obj(name).GetComponent<Text>().text;
     protected static Vector3 Pos(string name) => Obj(name).transform.localPosition;
 
+    /// <summary>Turns an object off and on again, as a menu hidden and shown.</summary>
+    protected static void HideAndShow(string name)
+    {
+        Obj(name).SetActive(false);
+        Obj(name).SetActive(true);
+    }
+
     /// <summary>Opens a level with the tutorial done, from its task popup into play.</summary>
     protected void Play(int level)
     {
