@@ -1625,20 +1625,20 @@ public class GameMangerScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Moves the running tray value into the saved total and the level total, then resets it.
-	/// CoinsEarned accumulates per ingredient placed, not per recipe. Example: cone 5 plus Flavour3
-	/// 16 plus a syrup 8 pays 29.
+	/// Moves what the served trays earned into the saved total and the level total; what the tray
+	/// now holds stays in CoinsEarned for its own serve. CoinsEarned accumulates per ingredient
+	/// placed, not per recipe. Example: cone 5 plus Flavour3 16 plus a syrup 8 pays 29.
 	/// </summary>
 	void CoinsAdded()
 	{
 		// TotalCoins is saved to PlayerPrefs right away, so it survives leaving the level.
-		PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + CoinsEarned);
-		CoinsEarnedInLevel += CoinsEarned;
+		PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + CoinsServed);
+		CoinsEarnedInLevel += CoinsServed;
 		customerHandle += 1;
 		GameObject.Find("GreenText").GetComponent<Text>().text = string.Format("{0:00}",customerHandle);
 		GameObject.Find("AccCoins").GetComponent<Text>().text = string.Format("{0:00}",PlayerPrefs.GetInt("TotalCoins"));
 		GameObject.Find("levelCoins").GetComponent<Text>().text = string.Format("{0:00}",CoinsEarnedInLevel) ;
-		CoinsEarned = 0;
+		CoinsEarned -= CoinsServed;
 		CoinsServed = 0;
 	}
 

@@ -314,6 +314,10 @@ public class GameplayTests : GameTest
         Pick("C1", "I2");
         Run("click RecycleButton", "click CoinsPref(Clone)", "wait 1.1");
         Assert.Equal("10", Txt("levelCoins"));
+        ServeAndWaitForCoin();
+        Pick("C1");
+        Run("click CoinsPref(Clone)", "wait 1.1");
+        Assert.Equal("20", Txt("levelCoins"));
     }
 
     [Fact]
