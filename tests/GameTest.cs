@@ -48,11 +48,16 @@ public abstract class GameTest : IDisposable
     protected static string Txt(string name) => Obj(name).GetComponent<Text>().text;
     protected static Vector3 Pos(string name) => Obj(name).transform.localPosition;
 
-    /// <summary>Turns an object off and on again, as a menu hidden and shown.</summary>
-    protected static void HideAndShow(string name)
+    /// <summary>
+    /// Swipes left, hides and shows the menu mid-slide, and swipes left again once the slide is
+    /// over.
+    /// </summary>
+    protected void SwipeLeftHidingTheMenuMidSlide(string menu, string slide)
     {
-        Obj(name).SetActive(false);
-        Obj(name).SetActive(true);
+        Run("swipe Left");
+        Obj(menu).SetActive(false);
+        Obj(menu).SetActive(true);
+        Run(slide, "swipe Left", slide);
     }
 
     /// <summary>Opens a level with the tutorial done, from its task popup into play.</summary>

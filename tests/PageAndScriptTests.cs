@@ -22,9 +22,7 @@ public class PageAndScriptTests : GameTest
         Assert.Equal(-1710f, Pos("LevelsPanel").x, 2);
         Assert.Equal(new[] { 4 }, LitDots(6));
 
-        Run("swipe Left");
-        HideAndShow("LevelSelection");
-        Run("wait 0.4", "swipe Left", "wait 0.4");
+        SwipeLeftHidingTheMenuMidSlide("LevelSelection", "wait 0.4");
         Assert.Equal(-2850f, Pos("LevelsPanel").x, 2);
     }
 
@@ -62,9 +60,8 @@ public class PageAndScriptTests : GameTest
         Assert.False(Obj("PlayButton").activeSelf);
 
         PlayerPrefs.SetInt("LevelsUnlocked", 5);
-        Run("load Swipe", "swipe Left");
-        HideAndShow("JetSkiMenu");
-        Run("wait 0.55", "swipe Left", "wait 0.55");
+        Run("load Swipe");
+        SwipeLeftHidingTheMenuMidSlide("JetSkiMenu", "wait 0.55");
         Assert.True(Obj("PlayButton").activeSelf);
         Assert.Equal(2, PlayerPrefs.GetInt("LoadJetSki"));
     }
@@ -76,9 +73,7 @@ public class PageAndScriptTests : GameTest
         Assert.Equal(-450f, Pos("ButtonPanel").x, 2);
         Assert.Equal("Dot-1", Img("Dot2").sprite.name);
         Assert.Equal("Dot", Img("Dot1").sprite.name);
-        Run("swipe Left");
-        HideAndShow("Menu");
-        Run("wait 0.35", "swipe Left", "wait 0.35");
+        SwipeLeftHidingTheMenuMidSlide("Menu", "wait 0.35");
         Assert.Equal(-1350f, Pos("ButtonPanel").x, 2);
 
         StaticVariables.swipePanelInt = 2;
@@ -93,9 +88,7 @@ public class PageAndScriptTests : GameTest
     {
         Run("load Swipe2", "swipe Left", "wait 0.35", "swipe Left", "wait 0.35", "swipe Right", "wait 0.35");
         Assert.Equal(-450f, Pos("ButtonPanel").x, 2);
-        Run("swipe Left");
-        HideAndShow("Menu");
-        Run("wait 0.35", "swipe Left", "wait 0.35");
+        SwipeLeftHidingTheMenuMidSlide("Menu", "wait 0.35");
         Assert.Equal(-1350f, Pos("ButtonPanel").x, 2);
 
         StaticVariables.swipePanelInt = 2;
