@@ -103,7 +103,7 @@ public class Exit : MonoBehaviour
         // waits on real time, because Invoke would never fire at timeScale 0.
         if (stopExitPopUp == true)
         {
-            StartCoroutine(wait5sec());
+            StartCoroutine(ExitPopupCloseRealtimeDelay());
         }
         else
         {
@@ -119,7 +119,7 @@ public class Exit : MonoBehaviour
         exitPopupParent.SetActive(false);
     }
 
-    IEnumerator wait5sec()
+    IEnumerator ExitPopupCloseRealtimeDelay()
     {
         float start = Time.realtimeSinceStartup;
 
