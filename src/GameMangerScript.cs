@@ -45,7 +45,7 @@ public class GameMangerScript : MonoBehaviour {
 
 	public GameObject TaskPopup;
 
-	private SoundEffectPlay MSState;
+	private SoundEffectPlay soundEffects;
 
 	public int RecipeOrdered;
 
@@ -64,7 +64,7 @@ public class GameMangerScript : MonoBehaviour {
 	{
 		runningTime = Time.deltaTime; 
 
-		MSState = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay> ();
+		soundEffects = GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay> ();
 
 
 
@@ -341,7 +341,7 @@ public class GameMangerScript : MonoBehaviour {
 				// The character is moved to point4 only after its position was used to free the
 				// point and place the smoke.
 				GameObject.Find ("Maincharacter1").transform.localPosition = StaticVariables .point4;
-				MSState.audioClipSound (5, 0);
+				soundEffects.audioClipSound (5, 0);
 			}
 		}
 	}
@@ -420,7 +420,7 @@ public class GameMangerScript : MonoBehaviour {
 				customerNotHandle += 1;
 				GameObject.Find ("RedText").GetComponent<Text> ().text = string.Format ("{0:00}", customerNotHandle);
 				GameObject.Find ("Maincharacter2").transform.localPosition = StaticVariables.point4;
-				MSState.audioClipSound (5, 0);
+				soundEffects.audioClipSound (5, 0);
 			}
 		}
 	}
@@ -504,7 +504,7 @@ public class GameMangerScript : MonoBehaviour {
 				customerNotHandle += 1;
 				GameObject.Find ("RedText").GetComponent<Text> ().text = string.Format ("{0:00}", customerNotHandle);
 				GameObject.Find ("Maincharacter3").transform.localPosition = StaticVariables.point4;
-				MSState.audioClipSound (5, 0);
+				soundEffects.audioClipSound (5, 0);
 			}
 		}
 	}
@@ -541,7 +541,7 @@ public class GameMangerScript : MonoBehaviour {
 				// The ticking stops here, so the fail sequence runs only once.
 				CancelInvoke ("LodingBarRunning");
 
-				MSState.audioClipSound (5, 0);
+				soundEffects.audioClipSound (5, 0);
 
 				StaticVariables.PauseCharacterAnimAndTime = true;
 				GameObject.Find ("LevelFailPopup").GetComponent<TweenPosition>().AddOnFinished(OnFailPopup);
@@ -567,7 +567,7 @@ public class GameMangerScript : MonoBehaviour {
 		if (CoinsEarnedInLevel >= StaticVariables.LevelTarget [StaticVariables.LevelSelect - 1] && !GameObject.Find ("TransBg").GetComponent<Image> ().enabled)
 		{
 				print ("Level Complete");
-				MSState.audioClipSound (4, 0);
+				soundEffects.audioClipSound (4, 0);
 				// The count of cleared levels goes up only when a level is cleared for the first
 				// time, not on a replay of an earlier level.
 				if (StaticVariables.LevelSelect > PlayerPrefs.GetInt ("Level")) {
@@ -1264,7 +1264,7 @@ public class GameMangerScript : MonoBehaviour {
 	public void settingBtnClick(){
 		GameObject.Find("SettingButton").GetComponent<Button> ().interactable = false;
 
-		MSState.audioClipSound (0,0);
+		soundEffects.audioClipSound (0,0);
 
 		if (settingClick) 
 		{
@@ -1338,7 +1338,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void  musicButton(RectTransform image)
 	{
-		MSState.audioClipSound (0,0);
+		soundEffects.audioClipSound (0,0);
 		if (PlayerPrefs.GetInt ("Music") == 0) 
 		{
 			GameObject.Find ("GamePlayBackground").GetComponent<AudioSource>().Pause();
@@ -1358,7 +1358,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void  SoundButton(RectTransform image)
 	{
-		MSState.audioClipSound (0,0);
+		soundEffects.audioClipSound (0,0);
 		if(PlayerPrefs.GetInt("Sound") == 0)
 		{
 			PlayerPrefs.SetInt ("Sound", 1);
@@ -1375,13 +1375,13 @@ public class GameMangerScript : MonoBehaviour {
 	{
 		if (image.name == "Flavour1Button")
 		{
-			MSState.audioClipSound (1,0);
+			soundEffects.audioClipSound (1,0);
 			FlavourList1.SetActive (true);
 			FlavourList2.SetActive (false);
 		} 
 		else if (image.name == "Flavour2Button" && NoOfFlavours > 6)
 		{
-			MSState.audioClipSound (1,0);
+			soundEffects.audioClipSound (1,0);
 			FlavourList2.SetActive (true);
 			FlavourList1.SetActive (false);
 		}
@@ -1391,21 +1391,21 @@ public class GameMangerScript : MonoBehaviour {
 	{
 		if (image.name == "Topping1Button" && NoOfLiquidTopping > 0)
 		{
-			MSState.audioClipSound (1,0);
+			soundEffects.audioClipSound (1,0);
 			ToppingList1.SetActive (true);
 			ToppingList2.SetActive (false);
 			ToppingList3.SetActive (false);
 		}
 		else if (image.name == "Topping2Button" && NoOfSprinklesTopping > 0)
 		{
-			MSState.audioClipSound (1,0);
+			soundEffects.audioClipSound (1,0);
 			ToppingList2.SetActive (true);
 			ToppingList1.SetActive (false);
 			ToppingList3.SetActive (false);
 		}
 		else if (image.name == "Topping3Button" && NoOfFruitsTopping > 0) 
 		{
-			MSState.audioClipSound (1,0);
+			soundEffects.audioClipSound (1,0);
 			ToppingList3.SetActive (true);
 			ToppingList1.SetActive (false);
 			ToppingList2.SetActive (false);
@@ -1531,7 +1531,7 @@ public class GameMangerScript : MonoBehaviour {
 			gobject.transform.GetChild (0).GetComponent<Animation> ().Play ("Eating");
 		}
 		gobject.transform.GetChild (0).GetComponent<Animation> ().Play ("Eating");
-		MSState.audioClipSound(4,0);
+		soundEffects.audioClipSound(4,0);
 
 		yield return new WaitForSeconds (3f);
 		GameObject Coins = Instantiate (Resources.Load ("Prefabs/CoinsPref")) as GameObject;
@@ -1597,7 +1597,7 @@ public class GameMangerScript : MonoBehaviour {
 	public void CoinsClickFunction(GameObject Coin)
 	{
 		coinsParticle.transform.localPosition = Coin.transform.localPosition;
-		MSState.audioClipSound (2,0);
+		soundEffects.audioClipSound (2,0);
 		coinsParticle.GetComponent<ParticleSystem>().Play();
 		Invoke ("CoinsAdded", 1f);
 		Destroy (Coin);
@@ -1684,7 +1684,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void RecycleButton(RectTransform image)
 	{
-		MSState.audioClipSound (6,0);
+		soundEffects.audioClipSound (6,0);
 		CoinsEarned = CoinsServed;
 		StaticVariables.NoOfItemInTray = 0;
 		for (int i = 0; i < GameObject.Find ("TrayItem").transform.childCount; i++) {
@@ -1701,7 +1701,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void HomeButtonClick()
 	{
-		MSState.audioClipSound (0,0);
+		soundEffects.audioClipSound (0,0);
 		StaticVariables.ResetVariables ();
 		StaticVariables.tvPopupReset ();
 
@@ -1727,7 +1727,7 @@ public class GameMangerScript : MonoBehaviour {
 	public void ReplayButtonClick()
 	{
 		exit.StopIEnum();
-		MSState.audioClipSound (1,0);
+		soundEffects.audioClipSound (1,0);
 		StaticVariables.ReloadLevel ();
 		StaticVariables.tvPopupReset ();
 		Application.LoadLevel(Application.loadedLevel);
@@ -1736,7 +1736,7 @@ public class GameMangerScript : MonoBehaviour {
 	public void NextLevel()
 	{
 		exit.StopIEnum();
-		MSState.audioClipSound (1,0);
+		soundEffects.audioClipSound (1,0);
 		StaticVariables.LevelSelect += 1;
 		StaticVariables.ResetVariables ();
 		StaticVariables.tvPopupReset ();
@@ -1749,7 +1749,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void TaskOKButton()
 	{
-		MSState.audioClipSound (1,0);
+		soundEffects.audioClipSound (1,0);
 		GameObject.Find("TransBg").GetComponent<Image>().enabled = false ;
 		StaticVariables.PauseCharacterAnimAndTime = false;
 		StaticVariables.lastCustomerTimeIn = runningTime;

@@ -15,7 +15,7 @@ public class MainMenuScript : MonoBehaviour {
     /// </summary>
     private bool playClick;
 
-    private SoundEffectPlay MSState;
+    private SoundEffectPlay soundEffects;
 
     public Exit exit;
 
@@ -36,7 +36,7 @@ public class MainMenuScript : MonoBehaviour {
         print("MainMenu");
         // Needs an object named SoundEffects with a SoundEffectPlay component, or every button
         // handler throws.
-        MSState=GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();
+        soundEffects=GameObject.Find("SoundEffects").GetComponent<SoundEffectPlay>();
 
         Invoke("TweenAnim",1.0f);
         
@@ -203,7 +203,7 @@ public class MainMenuScript : MonoBehaviour {
     /// </summary>
     public void playButtonClick()
     {
-        MSState.audioClipSound(0,0);
+        soundEffects.audioClipSound(0,0);
 
         if(!playClick)
         {
@@ -263,7 +263,7 @@ public class MainMenuScript : MonoBehaviour {
     /// </summary>
     public void musicButton()
     {
-        MSState.audioClipSound(0,0);
+        soundEffects.audioClipSound(0,0);
 
         if(PlayerPrefs.GetInt("Music")==0)
         {
@@ -283,7 +283,7 @@ public class MainMenuScript : MonoBehaviour {
     /// </summary>
     public void SoundButton()
     {
-        MSState.audioClipSound(0,0);
+        soundEffects.audioClipSound(0,0);
         if (PlayerPrefs.GetInt("Sound") == 0)
         {
             PlayerPrefs.SetInt("Sound", 1);
@@ -300,14 +300,14 @@ public class MainMenuScript : MonoBehaviour {
 
     public void MoreApps()
     {
-        MSState.audioClipSound(0, 0);
+        soundEffects.audioClipSound(0, 0);
 
         Application.OpenURL(MyConstants.MORE_GAMES_URL);
     }
 
     public void RateApp()
     {
-        MSState.audioClipSound(0, 0);
+        soundEffects.audioClipSound(0, 0);
 
         Application.OpenURL(MyConstants.RATE_URL);
     }
