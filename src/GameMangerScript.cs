@@ -1520,17 +1520,17 @@ public class GameMangerScript : MonoBehaviour {
 	/// waits 3 s more, then spawns a coin the player must tap. The seat flag customerNMove is
 	/// cleared here. customerIn and the point occupancy are released only when the coin is tapped.
 	/// </summary>
-	IEnumerator CharacterPostionSet (GameObject gobject)
+	IEnumerator CharacterPostionSet (GameObject character)
 	{
 		yield return new WaitForSeconds (1f);
 
 		// If an animation is still playing, it is stopped first so Eating starts from the
 		// beginning.
-		if (gobject.transform.GetChild (0).GetComponent<Animation> ().isPlaying) {
-			gobject.transform.GetChild (0).GetComponent<Animation> ().Stop ();
-			gobject.transform.GetChild (0).GetComponent<Animation> ().Play ("Eating");
+		if (character.transform.GetChild (0).GetComponent<Animation> ().isPlaying) {
+			character.transform.GetChild (0).GetComponent<Animation> ().Stop ();
+			character.transform.GetChild (0).GetComponent<Animation> ().Play ("Eating");
 		}
-		gobject.transform.GetChild (0).GetComponent<Animation> ().Play ("Eating");
+		character.transform.GetChild (0).GetComponent<Animation> ().Play ("Eating");
 		soundEffects.audioClipSound(4,0);
 
 		yield return new WaitForSeconds (3f);
@@ -1546,13 +1546,13 @@ public class GameMangerScript : MonoBehaviour {
 		Coins.transform.localScale = new Vector3 (1f, 1f, 1f);
 		// The coin takes the character's spawn point as its local position. CoinsClickFunction
 		// relies on this to work out which point to free.
-		Coins.transform.localPosition = gobject.transform.localPosition ;
+		Coins.transform.localPosition = character.transform.localPosition ;
 
 		Button CoinsButton = Coins.AddComponent<Button>();
 		// The lambda captures Coins, so each coin button frees the seat it was spawned at.
 		CoinsButton.onClick.AddListener(()=>CoinsClickFunction(Coins.gameObject));
 
-		if (gobject.name == "Maincharacter1")
+		if (character.name == "Maincharacter1")
 		{
 			GameObject.Find ("Maincharacter1").transform.GetChild (3).GetComponent<Image> ().fillAmount = 1f;
 			StaticVariables.customer1Move = false;
@@ -1561,7 +1561,7 @@ public class GameMangerScript : MonoBehaviour {
 			GameObject.Find ("Maincharacter1").transform.GetChild (3).GetComponent<Image> ().color = Color.green;
 			AngryTextureChar1.GetComponent<Renderer> ().material.mainTexture = Resources.Load ("3- Gameplay screen/character3/Geek_Tex2") as Texture;
 		} 
-		else if (gobject.name == "Maincharacter2") 
+		else if (character.name == "Maincharacter2") 
 		{
 			GameObject.Find ("Maincharacter2").transform.GetChild (3).GetComponent<Image> ().fillAmount = 1f;
 			StaticVariables.customer2Move = false;
@@ -1570,7 +1570,7 @@ public class GameMangerScript : MonoBehaviour {
 			GameObject.Find ("Maincharacter2").transform.GetChild (3).GetComponent<Image> ().color = Color.green;
 			AngryTextureChar2.GetComponent<Renderer> ().material.mainTexture = Resources.Load ("3- Gameplay screen/character2/Geek_Tex") as Texture;
 		} 
-		else if (gobject.name == "Maincharacter3")
+		else if (character.name == "Maincharacter3")
 		{
 			GameObject.Find ("Maincharacter3").transform.GetChild (3).GetComponent<Image> ().fillAmount = 1f;
 			StaticVariables.customer3Move = false;
@@ -1580,13 +1580,13 @@ public class GameMangerScript : MonoBehaviour {
 			AngryTextureChar3.GetComponent<Renderer> ().material.mainTexture = Resources.Load ("man/uv") as Texture;
 		}
 
-		SmokeParticle.transform.localPosition = gobject.transform.localPosition + new Vector3 (0, 50, 0);						
+		SmokeParticle.transform.localPosition = character.transform.localPosition + new Vector3 (0, 50, 0);						
 		SmokeParticle.GetComponent<ParticleSystem> ().Play ();
 
 		// The character is parked at point4, which is off the three customer points, until it is
 		// spawned again.
-		gobject.transform.localPosition = StaticVariables.point4;
-		gobject.transform.GetChild(0).GetComponent<Animation>().Play("Normal");
+		character.transform.localPosition = StaticVariables.point4;
+		character.transform.GetChild(0).GetComponent<Animation>().Play("Normal");
 	}
 
 	/// <summary>
@@ -1649,24 +1649,24 @@ public class GameMangerScript : MonoBehaviour {
 	/// Count starts at Item.Length, which is 8, so every tray slot has to be consumed, including
 	/// the empty ones.
 	/// </summary>
-	private bool CheckString(string temp, int count, int index)
+	private bool CheckString(string recipe, int count, int index)
 	{
 		// Both conditions must hold together. Leftover recipe text means the tray was short of
 		// something. Leftover count cannot happen here, because index and count move in step.
-		if (temp == string.Empty && count <= 0)
+		if (recipe == string.Empty && count <= 0)
 		{
 			return true;
 		}
-		else if(index < Item.Length && temp.Contains(Item[index]))
+		else if(index < Item.Length && recipe.Contains(Item[index]))
 		{
 			// Escaping stops codes from being read as regex syntax. The final argument of 1
 			// removes only one occurrence, so an order that asks for a code twice needs that code
 			// twice in the tray.
 			var regex = new Regex(Regex.Escape(Item[index]));
 
-			temp = regex.Replace (temp, string.Empty, 1);
+			recipe = regex.Replace (recipe, string.Empty, 1);
 
-			return CheckString(temp,count - 1, index + 1);
+			return CheckString(recipe,count - 1, index + 1);
 		}
 
 		return false;
