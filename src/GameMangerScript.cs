@@ -786,7 +786,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void ConeUse (RectTransform image) 
 	{
-		if (StaticVariables.NoOfItemInTray < 8) {
+		if (StaticVariables.NoOfItemInTray < Item.Length) {
 			if (image.name == "ConeIcon1" && StaticVariables.ItemsQuantity [0] > 0) {
 				if (PlayerPrefs.GetInt ("isFirstTimeCount") == 1) {
 					PlayerPrefs.SetInt ("isFirstTimeCount", 2);
@@ -855,7 +855,7 @@ public class GameMangerScript : MonoBehaviour {
 		if (StaticVariables.LevelSelect == 1) 
 		{
 		}
-		if (StaticVariables.NoOfItemInTray < 8) {
+		if (StaticVariables.NoOfItemInTray < Item.Length) {
 			if (image.name == "Flavour1") {
 				// Flavour1 works only after the cone step of the tutorial, at count 2 or more.
 				// Count 3 is blocked by the next check, so during the serve step it is ignored.
@@ -1018,7 +1018,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void LiquidTopping2Need (RectTransform image)
 	{
-		if (StaticVariables.NoOfItemInTray < 8) {
+		if (StaticVariables.NoOfItemInTray < Item.Length) {
 			if (image.name == "LiquidTopping1") {
 				if (StaticVariables.ItemsQuantity [15] > 0 && PlayerPrefs.GetInt("isFirstTimeCount") >= 2) {
 					if (PlayerPrefs.GetInt ("isFirstTimeCount") <= 2 || PlayerPrefs.GetInt ("isFirstTimeCount") >= 4) {
@@ -1097,7 +1097,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void SprinklesTopping3Need (RectTransform image) 
 	{
-		if (StaticVariables.NoOfItemInTray < 8) {
+		if (StaticVariables.NoOfItemInTray < Item.Length) {
 			if (image.name == "SprinkesTopping1") {
 				if (StaticVariables.ItemsQuantity [21] > 0) {
 					Item [StaticVariables.NoOfItemInTray] = "S1";
@@ -1175,7 +1175,7 @@ public class GameMangerScript : MonoBehaviour {
 	/// </summary>
 	public void FruitTopping1Need (RectTransform image) 
 	{
-		if (StaticVariables.NoOfItemInTray < 8) {
+		if (StaticVariables.NoOfItemInTray < Item.Length) {
 			if (image.name == "FruitTopping1") {
 				if (StaticVariables.ItemsQuantity [27] > 0) {
 					Item [StaticVariables.NoOfItemInTray] = "F1";
